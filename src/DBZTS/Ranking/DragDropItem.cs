@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace DBZTS
+{
+    public class DragDropItem
+    {
+        public object Package;
+
+        public object Source;
+    }
+}
