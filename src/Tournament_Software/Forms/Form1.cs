@@ -106,7 +106,7 @@ namespace DBZTS
             {
                 pairings.Sort();
                 labelHeader.Text = string.Format("MATCHES - ROUND {0}", pairings[0].Round);
-                if (_currentTournament.TopCutRound <= pairings[0].Round)
+                if (_currentTournament.TopCutRound > 0 && _currentTournament.TopCutRound <= pairings[0].Round)
                 {
                     labelHeader.Text += " (TC)";
                 }
@@ -277,7 +277,7 @@ namespace DBZTS
                     else
                     {
                         labelHeader.Text = string.Format("MATCHES - ROUND {0}", _currentDisplayedRound);
-                        if (_currentTournament.TopCutRound <= _currentDisplayedRound)
+                        if (_currentTournament.TopCutRound > 0 && _currentTournament.TopCutRound <= _currentDisplayedRound)
                         {
                             labelHeader.Text += " (TC)";
                         }
