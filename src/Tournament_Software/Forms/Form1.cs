@@ -223,6 +223,16 @@ namespace DBZTS
 
         }
 
+        // Mono draws text on a printer page in Display units at 100/72 of its place; in points it keeps its place
+        private static void _SetPrinterUnits(Graphics graphics)
+        {
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                graphics.PageUnit = GraphicsUnit.Point;
+                graphics.ScaleTransform(0.72f, 0.72f);
+            }
+        }
+
         private void _SetTitle()
         {
             var appName = System.Reflection.Assembly.GetExecutingAssembly().GetName();
@@ -994,12 +1004,13 @@ namespace DBZTS
             bool seatingList = printDocInProgress.DocumentName.Contains("Seat Players");
 
             e.PageSettings.Margins = new Margins(50, 50, 50, 50);
+            _SetPrinterUnits(e.Graphics);
 
             RectangleF outerPageArea = new RectangleF(
-                e.PageSettings.PrintableArea.Left + e.PageSettings.Margins.Left,
-                e.PageSettings.PrintableArea.Top + e.PageSettings.Margins.Top,
-                e.PageSettings.PrintableArea.Width - e.PageSettings.Margins.Left - e.PageSettings.Margins.Right,
-                e.PageSettings.PrintableArea.Height - e.PageSettings.Margins.Top - e.PageSettings.Margins.Bottom);
+                e.PageBounds.Left + e.PageSettings.Margins.Left,
+                e.PageBounds.Top + e.PageSettings.Margins.Top,
+                e.PageBounds.Width - e.PageSettings.Margins.Left - e.PageSettings.Margins.Right,
+                e.PageBounds.Height - e.PageSettings.Margins.Top - e.PageSettings.Margins.Bottom);
 
             Font titleFont = new Font("Arial", 20);
             Font headerFont = new Font("Arial", 16);
@@ -1115,12 +1126,13 @@ namespace DBZTS
 
 
             e.PageSettings.Margins = new Margins(50, 50, 50, 50);
+            _SetPrinterUnits(e.Graphics);
 
             RectangleF outerPageArea = new RectangleF(
-                e.PageSettings.PrintableArea.Left + e.PageSettings.Margins.Left,
-                e.PageSettings.PrintableArea.Top + e.PageSettings.Margins.Top,
-                e.PageSettings.PrintableArea.Width - e.PageSettings.Margins.Left - e.PageSettings.Margins.Right,
-                e.PageSettings.PrintableArea.Height - e.PageSettings.Margins.Top - e.PageSettings.Margins.Bottom);
+                e.PageBounds.Left + e.PageSettings.Margins.Left,
+                e.PageBounds.Top + e.PageSettings.Margins.Top,
+                e.PageBounds.Width - e.PageSettings.Margins.Left - e.PageSettings.Margins.Right,
+                e.PageBounds.Height - e.PageSettings.Margins.Top - e.PageSettings.Margins.Bottom);
 
             Font titleFont = new Font("Arial", 20);
             Font headerFont = new Font("Arial", 16);
@@ -1237,12 +1249,13 @@ namespace DBZTS
 
 
             e.PageSettings.Margins = new Margins(50, 50, 50, 50);
+            _SetPrinterUnits(e.Graphics);
 
             RectangleF outerPageArea = new RectangleF(
-                e.PageSettings.PrintableArea.Left + e.PageSettings.Margins.Left,
-                e.PageSettings.PrintableArea.Top + e.PageSettings.Margins.Top,
-                e.PageSettings.PrintableArea.Width - e.PageSettings.Margins.Left - e.PageSettings.Margins.Right,
-                e.PageSettings.PrintableArea.Height - e.PageSettings.Margins.Top - e.PageSettings.Margins.Bottom);
+                e.PageBounds.Left + e.PageSettings.Margins.Left,
+                e.PageBounds.Top + e.PageSettings.Margins.Top,
+                e.PageBounds.Width - e.PageSettings.Margins.Left - e.PageSettings.Margins.Right,
+                e.PageBounds.Height - e.PageSettings.Margins.Top - e.PageSettings.Margins.Bottom);
 
             Font titleFont = new Font("Arial", 20);
             Font headerFont = new Font("Arial", 16);
@@ -1333,12 +1346,13 @@ namespace DBZTS
             }
 
             e.PageSettings.Margins = new Margins(50, 50, 50, 50);
+            _SetPrinterUnits(e.Graphics);
 
             RectangleF outerPageArea = new RectangleF(
-                e.PageSettings.PrintableArea.Left + e.PageSettings.Margins.Left,
-                e.PageSettings.PrintableArea.Top + e.PageSettings.Margins.Top,
-                e.PageSettings.PrintableArea.Width - e.PageSettings.Margins.Left - e.PageSettings.Margins.Right,
-                e.PageSettings.PrintableArea.Height - e.PageSettings.Margins.Top - e.PageSettings.Margins.Bottom);
+                e.PageBounds.Left + e.PageSettings.Margins.Left,
+                e.PageBounds.Top + e.PageSettings.Margins.Top,
+                e.PageBounds.Width - e.PageSettings.Margins.Left - e.PageSettings.Margins.Right,
+                e.PageBounds.Height - e.PageSettings.Margins.Top - e.PageSettings.Margins.Bottom);
             outerPageArea.Height = outerPageArea.Height / 4;
 
             Font titleFont = new Font("Arial", 20);
@@ -1524,12 +1538,13 @@ namespace DBZTS
 
 
             e.PageSettings.Margins = new Margins(50, 50, 50, 50);
+            _SetPrinterUnits(e.Graphics);
 
             RectangleF outerPageArea = new RectangleF(
-                e.PageSettings.PrintableArea.Left + e.PageSettings.Margins.Left,
-                e.PageSettings.PrintableArea.Top + e.PageSettings.Margins.Top,
-                e.PageSettings.PrintableArea.Width - e.PageSettings.Margins.Left - e.PageSettings.Margins.Right,
-                e.PageSettings.PrintableArea.Height - e.PageSettings.Margins.Top - e.PageSettings.Margins.Bottom);
+                e.PageBounds.Left + e.PageSettings.Margins.Left,
+                e.PageBounds.Top + e.PageSettings.Margins.Top,
+                e.PageBounds.Width - e.PageSettings.Margins.Left - e.PageSettings.Margins.Right,
+                e.PageBounds.Height - e.PageSettings.Margins.Top - e.PageSettings.Margins.Bottom);
 
             Font titleFont = new Font("Arial", 20);
             Font headerFont = new Font("Arial", 16);

@@ -36,7 +36,7 @@ namespace DBZTS
                 }
                 else
                 {
-                    return !(tournament.GetPlayer(PairingObject.Player_1).DropRound == Utility.DROPROUND_ACTIVE);
+                    return !((tournament.GetPlayer(PairingObject.Player_1)?.DropRound ?? Utility.DROPROUND_ACTIVE) == Utility.DROPROUND_ACTIVE);
                 }
             }
             set
@@ -54,7 +54,7 @@ namespace DBZTS
                 }
                 else
                 {
-                    return !(tournament.GetPlayer(PairingObject.Player_2).DropRound == Utility.DROPROUND_ACTIVE);
+                    return !((tournament.GetPlayer(PairingObject.Player_2)?.DropRound ?? Utility.DROPROUND_ACTIVE) == Utility.DROPROUND_ACTIVE);
                 }
             }
             set
