@@ -41,7 +41,7 @@ namespace DBZTS
             seat.BackColor = Color.White;
             seat.BorderStyle = BorderStyle.FixedSingle;
             seat.Location = new Point(left, top);
-            seat.Size = new Size(250, 24);
+            seat.Size = new Size(230, 24);
             seat.Tag = playerId;
             seat.Text = CurrentTournament.OpponentFriendlyName(playerId, out bool notify);
             seat.TextAlign = ContentAlignment.MiddleLeft;
@@ -99,8 +99,8 @@ namespace DBZTS
                 table.Text = $"Table {_pairings[i].Table}";
                 pnlPairings.Controls.Add(table);
 
-                AddSeat(_pairings[i].Player_1, 90, top);
-                AddSeat(_pairings[i].Player_2, 360, top);
+                AddSeat(_pairings[i].Player_1, 80, top);
+                AddSeat(_pairings[i].Player_2, 320, top);
             }
         }
 

@@ -857,7 +857,7 @@ namespace DBZTS
                 pairingsEditor.TargetRound = roundsDialog.SelectedRound;
                 if ((pairingsEditor.ShowDialog() == DialogResult.OK))
                 {
-                    _currentTournament.DeleteRound(pairingsEditor.TargetRound);
+                    _currentTournament.Matches.RemoveAll(m => m.Round == pairingsEditor.TargetRound);
                     _currentTournament.Matches.AddRange(pairingsEditor.NewPairings);
                     Utility.SaveTournament(_currentTournament);
 
