@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DBZTS.Tests
+{
+    /// <summary>
+    /// Drives the program's windows: reaches their private parts and answers their modal dialogs.
+    /// </summary>
+    public static class Ui
+    {
+        public static T Get<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        /// <summary>
+        /// Runs an action on the next modal window of a type (a MessageBox: "MessageBoxForm") once it shows.
+        /// </summary>
+        public static void Answer(string typeName, Action<Form> answer)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
+                if (form != null)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    answer(form);
+                }
+            };
+            timer.Start();
+        }
+
+        public static void Answer<T>(Action<T> answer) where T : Form
+        {
+            Answer(typeof(T).Name, f => answer((T)f));
+        }
+
+        public static void AnswerMessage(DialogResult result, List<string> texts = null)
+        {
+            Answer("MessageBoxForm", f =>
+            {
+                texts?.Add(string.Join(" ", AllControls(f).Select(c => c.Text)) + " " + f.Text);
+                f.DialogResult = result;
+            });
+        }
+
+        public static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control child in AllControls(c))
+                {
+                    yield return child;
+                }
+            }
+        }
+
+        public static void Click(Form form, string buttonText)
+        {
+            AllControls(form).OfType<Button>().First(b => b.Text == buttonText).PerformClick();
+        }
+
+        public static void SetText(Form form, string control, string text)
+        {
+            Get<Control>(form, control).Text = text;
+        }
+
+        public static Form1 StartProgram()
+        {
+            Form1 form = new Form1();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+    }
+}
