@@ -724,6 +724,14 @@ namespace DBZTS
                 {
                     dgMatchesSelectedRowPositions.Add(e.RowIndex);
                 }
+                // rows still selected when the value is committed take the result too
+                foreach (DataGridViewRow row in dgMatches.SelectedRows)
+                {
+                    if (!dgMatchesSelectedRowPositions.Contains(row.Index))
+                    {
+                        dgMatchesSelectedRowPositions.Add(row.Index);
+                    }
+                }
                 // work from the bottom up so removed rows don't shift the remaining positions
                 dgMatchesSelectedRowPositions.Sort();
                 dgMatchesSelectedRowPositions.Reverse();
