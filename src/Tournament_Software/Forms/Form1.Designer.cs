@@ -492,10 +492,10 @@ namespace DBZTS
             // dgMatches_Drop1Column
             // 
             this.dgMatches_Drop1Column.DataPropertyName = "Player1Drop";
-            this.dgMatches_Drop1Column.FalseValue = "Unchecked";
+            this.dgMatches_Drop1Column.FalseValue = false;
             this.dgMatches_Drop1Column.HeaderText = "Drop";
             this.dgMatches_Drop1Column.Name = "dgMatches_Drop1Column";
-            this.dgMatches_Drop1Column.TrueValue = "Checked";
+            this.dgMatches_Drop1Column.TrueValue = true;
             this.dgMatches_Drop1Column.Width = 50;
             // 
             // dgMatches_ResultColumn
@@ -515,10 +515,10 @@ namespace DBZTS
             // dgMatches_Drop2Column
             // 
             this.dgMatches_Drop2Column.DataPropertyName = "Player2Drop";
-            this.dgMatches_Drop2Column.FalseValue = "Unchecked";
+            this.dgMatches_Drop2Column.FalseValue = false;
             this.dgMatches_Drop2Column.HeaderText = "Drop";
             this.dgMatches_Drop2Column.Name = "dgMatches_Drop2Column";
-            this.dgMatches_Drop2Column.TrueValue = "Checked";
+            this.dgMatches_Drop2Column.TrueValue = true;
             this.dgMatches_Drop2Column.Width = 50;
             // 
             // panelMain_PlayerInfo

@@ -678,7 +678,8 @@ namespace DBZTS
             {
                 bool firstPlayer = (e.ColumnIndex == dgMatches_Drop1Column.Index);
                 Player player = _currentTournament.GetPlayer(firstPlayer ? item.PairingObject.Player_1 : item.PairingObject.Player_2);
-                bool drop = (player.DropRound == Utility.DROPROUND_ACTIVE);
+                // what the box now shows is asked for: the grid may have handed it on to the player already
+                bool drop = Convert.ToBoolean(dgMatches.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue);
                 string action = drop ? "drop" : "undrop";
 
                 string msg = $"Confirm you want to {action} the selected players?";
@@ -694,6 +695,10 @@ namespace DBZTS
                         PairingDataGridItem rowItem = (PairingDataGridItem)row.DataBoundItem;
                         _DropUndrop(firstPlayer ? rowItem.PairingObject.Player_1 : rowItem.PairingObject.Player_2, drop);
                     }
+                }
+                else
+                {
+                    _DropUndrop(player.ID, !drop);
                 }
 
                 // refresh the drop boxes without re-entering this handler
