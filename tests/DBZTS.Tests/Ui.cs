@@ -16,7 +16,14 @@ namespace DBZTS.Tests
     {
         public static T Get<T>(object target, string name)
         {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+            for (Type type = target.GetType(); ; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                {
+                    return (T)field.GetValue(target);
+                }
+            }
         }
 
         public static object Call(object target, string name, params object[] args)
@@ -53,7 +60,8 @@ namespace DBZTS.Tests
         {
             Answer("MessageBoxForm", f =>
             {
-                texts?.Add(string.Join(" ", AllControls(f).Select(c => c.Text)) + " " + f.Text);
+                texts?.Add(f.Text + " " + string.Join(" ", AllControls(f).Select(c => c.Text)) + " " + Get<string>(f, "msgbox_text"));
+                Console.WriteLine("answered " + Get<string>(f, "msgbox_text"));
                 f.DialogResult = result;
             });
         }
@@ -86,6 +94,52 @@ namespace DBZTS.Tests
             form.Show();
             Application.DoEvents();
             return form;
+        }
+
+        /// <summary>
+        /// Starts the program with a tournament open, as File > Open Tournament leaves it.
+        /// </summary>
+        public static Form1 StartProgram(Tournament t)
+        {
+            Form1 form = StartProgram();
+            Call(form, "_ShowTournament", t);
+            return form;
+        }
+
+        public static void Menu(Form1 form, string handler)
+        {
+            Call(form, handler, form, EventArgs.Empty);
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Answers a file dialog of the program with a file.
+        /// </summary>
+        public static void AnswerFile(FileDialog dialog, string path)
+        {
+            Answer("DialogForm", f =>
+            {
+                Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Get<Button>(dialog, "openSaveButton").PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Answers the round dialog with a round, then the print dialog with OK.
+        /// </summary>
+        public static void AnswerRoundAndPrint(int round)
+        {
+            Answer<DlgRoundSelect>(d =>
+            {
+                Get<ComboBox>(d, "cboRound").SelectedItem = round;
+                Click(d, "OK");
+                AnswerPrint();
+            });
+        }
+
+        public static void AnswerPrint()
+        {
+            Answer("DialogForm", f => Click(f, "OK"));
         }
     }
 }

@@ -700,6 +700,8 @@ namespace DBZTS
                 {
                     _DropUndrop(player.ID, !drop);
                 }
+                // the box is committed: its edit ends here, so that the grid does not commit it again
+                dgMatches.CancelEdit();
 
                 // refresh the drop boxes without re-entering this handler
                 dgMatches.CellValueChanged -= dgMatches_CellValueChanged;
