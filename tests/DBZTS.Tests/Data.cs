@@ -45,25 +45,33 @@ namespace DBZTS.Tests
         }
 
         /// <summary>
-        /// Waits for the PDF of a print started after a time, and gives its text.
+        /// The PDFs the printer has written so far.
         /// </summary>
-        public static string PrintedText(DateTime since)
+        public static string[] Printed()
         {
             string folder = PdfFolder();
+            return Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
+        }
+
+        /// <summary>
+        /// Waits for the PDF of the next print, and gives its text.
+        /// </summary>
+        public static string PrintedText(string[] before)
+        {
             for (int i = 0; i < 300; i++)
             {
-                FileInfo pdf = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTimeUtc >= since).OrderBy(f => f.LastWriteTimeUtc).LastOrDefault() : null;
-                if (pdf != null && pdf.Length > 0)
+                string pdf = Printed().Except(before).FirstOrDefault();
+                if (pdf != null && new FileInfo(pdf).Length > 0)
                 {
                     Thread.Sleep(500);
-                    Process text = Process.Start(new ProcessStartInfo("pdftotext", $"-layout \"{pdf.FullName}\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+                    Process text = Process.Start(new ProcessStartInfo("pdftotext", $"-layout \"{pdf}\" -") { RedirectStandardOutput = true, UseShellExecute = false });
                     string result = text.StandardOutput.ReadToEnd();
                     text.WaitForExit();
                     return result;
                 }
                 Thread.Sleep(100);
             }
-            throw new TimeoutException("no PDF came out in " + folder);
+            throw new TimeoutException("no PDF came out in " + PdfFolder());
         }
     }
 }

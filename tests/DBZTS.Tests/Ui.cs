@@ -61,7 +61,6 @@ namespace DBZTS.Tests
             Answer("MessageBoxForm", f =>
             {
                 texts?.Add(f.Text + " " + string.Join(" ", AllControls(f).Select(c => c.Text)) + " " + Get<string>(f, "msgbox_text"));
-                Console.WriteLine("answered " + Get<string>(f, "msgbox_text"));
                 f.DialogResult = result;
             });
         }
