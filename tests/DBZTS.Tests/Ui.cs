@@ -14,6 +14,14 @@ namespace DBZTS.Tests
     /// </summary>
     public static class Ui
     {
+        static Ui()
+        {
+            // an exception in a window fails the test instead of waiting behind Mono's error dialog
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+            // each run starts with an empty player database
+            System.IO.Directory.Delete(Utility.DEFAULT_FOLDER, true);
+        }
+
         public static T Get<T>(object target, string name)
         {
             for (Type type = target.GetType(); ; type = type.BaseType)
@@ -34,9 +42,12 @@ namespace DBZTS.Tests
         /// <summary>
         /// Runs an action on the next modal window of a type (a MessageBox: "MessageBoxForm") once it shows.
         /// </summary>
+        private static readonly List<Timer> _pending = new List<Timer>();
+
         public static void Answer(string typeName, Action<Form> answer)
         {
             Timer timer = new Timer();
+            _pending.Add(timer);
             timer.Interval = 50;
             timer.Tick += (s, e) =>
             {
@@ -44,7 +55,7 @@ namespace DBZTS.Tests
                 if (form != null)
                 {
                     timer.Stop();
-                    timer.Dispose();
+                    _pending.Remove(timer);
                     answer(form);
                 }
             };
@@ -89,6 +100,9 @@ namespace DBZTS.Tests
 
         public static Form1 StartProgram()
         {
+            // answers a test left unused do not reach the next test's windows
+            _pending.ForEach(t => t.Stop());
+            _pending.Clear();
             Form1 form = new Form1();
             form.Show();
             Application.DoEvents();
