@@ -11,6 +11,25 @@ namespace DBZTS.Tests
     /// </summary>
     public static class Data
     {
+        private static bool _started;
+
+        static Data()
+        {
+            StartEmpty();
+        }
+
+        /// <summary>
+        /// Each run starts with an empty player database.
+        /// </summary>
+        public static void StartEmpty()
+        {
+            if (!_started)
+            {
+                _started = true;
+                Directory.Delete(Utility.DEFAULT_FOLDER, true);
+            }
+        }
+
         public static Tournament MakeTournament(int players)
         {
             Tournament t = new Tournament();

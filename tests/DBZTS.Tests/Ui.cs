@@ -18,8 +18,7 @@ namespace DBZTS.Tests
         {
             // an exception in a window fails the test instead of waiting behind Mono's error dialog
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
-            // each run starts with an empty player database
-            System.IO.Directory.Delete(Utility.DEFAULT_FOLDER, true);
+            Data.StartEmpty();
         }
 
         public static T Get<T>(object target, string name)
