@@ -111,10 +111,11 @@ namespace DBZTS
             Label target = (Label)sender;
 
             // swap the two players
+            string sourceText = source.Text;
             source.Tag = target.Tag;
             source.Text = target.Text;
             target.Tag = item.Package;
-            target.Text = CurrentTournament.OpponentFriendlyName((Guid)item.Package, out bool notify);
+            target.Text = sourceText;
         }
 
         private void seat_DragEnter(object sender, DragEventArgs e)
