@@ -45,7 +45,8 @@ namespace DBZTS
 
         public bool AddPlayer(Player p)
         {
-            return TournamentFunctions.AddPlayer(this, p);
+            // the tournament enrols its own copy, so that its drops stay out of the player database
+            return TournamentFunctions.AddPlayer(this, new Player { ID = p.ID, FirstName = p.FirstName, Initial = p.Initial, LastName = p.LastName });
         }
 
         public List<Standing> CalculateStandings(int round, bool activeOnly)

@@ -22,6 +22,7 @@ namespace DBZTS.Tests
             round1[1].Winner = Utility.MATCH_RESULT_DRAW;
             t.SetDrop(round1[1].Player_2, true);
             t.PairNextRound();
+            Data.PlayRound(t);
             using (Form1 form = Ui.StartProgram(t))
             {
                 Ui.Get<ToolStripMenuItem>(form, "standingsToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Round 1").PerformClick();
@@ -33,6 +34,11 @@ namespace DBZTS.Tests
                 Assert.Equal("3 / 0 / 1", shown[4].Tiebreaker);
 
                 Ui.Get<CheckBox>(form, "chkStandings_ShowOnlyActivePlayers").Checked = true;
+                Assert.Equal(new[] { 3, 3, 1, 0 }, Shown(form).Select(s => s.Points));
+                Assert.DoesNotContain(Shown(form), s => s.PlayerID == round1[1].Player_2);
+
+                // another round keeps the filter
+                Ui.Get<ToolStripMenuItem>(form, "standingsToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Round 2").PerformClick();
                 Assert.Equal(4, Shown(form).Count);
                 Assert.DoesNotContain(Shown(form), s => s.PlayerID == round1[1].Player_2);
             }

@@ -39,6 +39,12 @@ namespace DBZTS.Tests
                 Ui.Get<CheckBox>(form, "cbPlayerInfo_ShowEnrolledOnly").Checked = true;
                 Assert.Equal(2, list.Items.Count);
                 Assert.Equal(2, Utility.LoadTournament(Path.Combine(Utility.DEFAULT_FOLDER, t.Filename)).Players.Count);
+
+                // a drop in the tournament stays out of the player database
+                t.PairNextRound();
+                t.SetDrop(players[0].ID, true);
+                Assert.Equal(1, t.GetPlayer(players[0].ID).DropRound);
+                Assert.Equal(Utility.DROPROUND_ACTIVE, Utility.PlayerList.Single(p => p.ID == players[0].ID).DropRound);
             }
         }
 

@@ -299,7 +299,7 @@ namespace DBZTS
                     panelMain_Standings.Dock = DockStyle.Fill;
                     panelMain_Standings.BringToFront();
 
-                    List<Standing> standings = (_currentTournament == null ? null :  _currentTournament.CalculateStandings(_currentDisplayedRound, false) );
+                    List<Standing> standings = (_currentTournament == null ? null :  _currentTournament.CalculateStandings(_currentDisplayedRound, chkStandings_ShowOnlyActivePlayers.Checked) );
                     _DisplayStandings(standings);
 
                     if (_currentTournament == null || _currentDisplayedRound < 1)
@@ -519,7 +519,7 @@ namespace DBZTS
             {
                 return;
             }
-            List<Standing> standings = _currentTournament.CalculateStandings(_currentTournament.CurrentRound, chkStandings_ShowOnlyActivePlayers.Checked);
+            List<Standing> standings = _currentTournament.CalculateStandings(_currentDisplayedRound, chkStandings_ShowOnlyActivePlayers.Checked);
             _DisplayStandings(standings);
         }
 
@@ -2027,6 +2027,7 @@ namespace DBZTS
                 }
             }
             clbPlayerList.ItemCheck += clbPlayerList_ItemCheck;
+            clbPlayerList.Refresh();
         }
 
         private void ShowEnrolledPlayerList()
