@@ -804,7 +804,7 @@ namespace DBZTS
                 for (int i = orderedStandings.Count - 1; i >= 0; --i)
                 {
                     int byes = orderedStandings[i].PreviousPairings.Count(p => p.Player_2 == Utility.NO_OPPONENT_ID);
-                    if (byes == lowestByes && i != orderedStandings.Count - 1)
+                    if (byes == lowestByes)
                     {
                         Standing temp = orderedStandings[orderedStandings.Count - 1];
                         orderedStandings[orderedStandings.Count - 1] = orderedStandings[i];

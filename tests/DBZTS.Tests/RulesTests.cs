@@ -24,6 +24,12 @@ namespace DBZTS.Tests
                 Tournament t = Data.MakeTournament(5);
                 t.PairNextRound();
                 Assert.Equal(1, t.GetMatches(1).Count(m => m.Player_2 == Utility.NO_OPPONENT_ID));
+                // every other run one match is a draw, so one player alone is on 0 points
+                bool draw = run % 2 == 1;
+                if (draw)
+                {
+                    t.GetMatches(1).First(m => m.Player_2 != Utility.NO_OPPONENT_ID).Winner = Utility.MATCH_RESULT_DRAW;
+                }
                 Data.PlayRound(t);
 
                 t.PairNextRound();
@@ -32,6 +38,13 @@ namespace DBZTS.Tests
                 Pairing bye2 = round2.Single(m => m.Player_2 == Utility.NO_OPPONENT_ID);
                 Assert.NotEqual(t.GetMatches(1).Single(m => m.Player_2 == Utility.NO_OPPONENT_ID).Player_1, bye2.Player_1);
                 Assert.Equal(bye2.Player_1, bye2.Winner);
+
+                if (draw)
+                {
+                    // the lowest placed player gets the bye
+                    Assert.Equal(t.CalculateStandings(1, false).Single(s => s.Points == 0).PlayerID, bye2.Player_1);
+                    continue;
+                }
 
                 // the three players on 3 points: two of them meet
                 List<Guid> leaders = t.CalculateStandings(1, false).Where(s => s.Points == 3).Select(s => s.PlayerID).ToList();
