@@ -779,7 +779,7 @@ namespace DBZTS
             sourceList.Sort();
 
             // Find the lowest number of byes that any player has had.
-            int lowestByes = sourceList[0].Points;
+            int lowestByes = int.MaxValue;
             sourceList.ForEach(s => lowestByes = Math.Min(lowestByes, s.PreviousPairings.Count(p => p.Player_2 == Utility.NO_OPPONENT_ID)));
                                                           
             List<Standing> orderedStandings = new List<Standing>();

@@ -101,7 +101,7 @@ namespace DBZTS.Tests
         [Fact]
         public void DropAndUndropWithTheGridDropBox()
         {
-            Tournament t = Data.MakeTournament(4);
+            Tournament t = Data.MakeTournament(5);
             t.PairNextRound();
             using (Form1 form = Ui.StartProgram(t))
             {
@@ -111,13 +111,14 @@ namespace DBZTS.Tests
                 List<string> said = new List<string>();
 
                 // a click on the box: the grid toggles it and raises CellContentClick
-                void ClickDropBox(DialogResult answer)
+                void ClickDropBox(DialogResult answer, int row = 0, int column = -1)
                 {
+                    column = (column < 0) ? dropColumn : column;
                     grid.ClearSelection();
-                    grid.Rows[0].Selected = true;
-                    grid.CurrentCell = grid.Rows[0].Cells[dropColumn];
+                    grid.Rows[row].Selected = true;
+                    grid.CurrentCell = grid.Rows[row].Cells[column];
                     Ui.AnswerMessage(answer, said);
-                    typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(dropColumn, 0) });
+                    typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
                     Application.DoEvents();
                 }
 
@@ -132,6 +133,12 @@ namespace DBZTS.Tests
                 ClickDropBox(DialogResult.Yes);
                 Assert.Contains($"undrop player {player.LastFirst}?", said.Last());
                 Assert.Equal(Utility.DROPROUND_ACTIVE, player.DropRound);
+
+                // the bye of the last table has no player to drop
+                int drop2Column = Ui.Get<DataGridViewColumn>(form, "dgMatches_Drop2Column").Index;
+                ClickDropBox(DialogResult.Yes, 2, drop2Column);
+                Assert.Contains($"drop player {Utility.NO_OPPONENT}?", said.Last());
+                Assert.Equal(false, grid.Rows[2].Cells[drop2Column].Value);
             }
         }
 

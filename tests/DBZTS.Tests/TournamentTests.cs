@@ -38,6 +38,8 @@ namespace DBZTS.Tests
 
                 Ui.Get<CheckBox>(form, "cbPlayerInfo_ShowEnrolledOnly").Checked = true;
                 Assert.Equal(2, list.Items.Count);
+                Ui.Get<TextBox>(form, "tbPlayerInfo_Find").Text = players[2].LastName;
+                Assert.Equal(new[] { players[2].ID }, list.Items.Cast<Player>().Select(p => p.ID));
                 Assert.Equal(2, Utility.LoadTournament(Path.Combine(Utility.DEFAULT_FOLDER, t.Filename)).Players.Count);
 
                 // a drop in the tournament stays out of the player database

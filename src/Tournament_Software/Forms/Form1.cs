@@ -185,7 +185,7 @@ namespace DBZTS
             else
             {
                 localP.DropRound = Utility.DROPROUND_ACTIVE;
-                _CheckUncheckPlayer(localP.ID, CheckState.Unchecked);
+                _CheckUncheckPlayer(localP.ID, CheckState.Checked);
                 result = Tournament.DropResult.Active;
             }
 
@@ -677,7 +677,7 @@ namespace DBZTS
             if (e.ColumnIndex == dgMatches_Drop1Column.Index || e.ColumnIndex == dgMatches_Drop2Column.Index)
             {
                 bool firstPlayer = (e.ColumnIndex == dgMatches_Drop1Column.Index);
-                Player player = _currentTournament.GetPlayer(firstPlayer ? item.PairingObject.Player_1 : item.PairingObject.Player_2);
+                Guid playerID = firstPlayer ? item.PairingObject.Player_1 : item.PairingObject.Player_2;
                 // what the box now shows is asked for: the grid may have handed it on to the player already
                 bool drop = Convert.ToBoolean(dgMatches.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue);
                 string action = drop ? "drop" : "undrop";
@@ -685,7 +685,7 @@ namespace DBZTS
                 string msg = $"Confirm you want to {action} the selected players?";
                 if (dgMatches.SelectedRows.Count == 1)
                 {
-                    msg = $"Confirm you want to {action} player {player.LastFirst}?";
+                    msg = $"Confirm you want to {action} player {(firstPlayer ? item.Player1 : item.Player2)}?";
                 }
 
                 if (MessageBox.Show(msg, "Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -698,7 +698,7 @@ namespace DBZTS
                 }
                 else
                 {
-                    _DropUndrop(player.ID, !drop);
+                    _DropUndrop(playerID, !drop);
                 }
                 // the box is committed: its edit ends here, so that the grid does not commit it again
                 dgMatches.CancelEdit();
@@ -710,11 +710,11 @@ namespace DBZTS
                     PairingDataGridItem rowItem = (PairingDataGridItem)row.DataBoundItem;
                     Player rowPlayer = _currentTournament.GetPlayer(firstPlayer ? rowItem.PairingObject.Player_1 : rowItem.PairingObject.Player_2);
                     DataGridViewCheckBoxCell dropCell = (DataGridViewCheckBoxCell)row.Cells[e.ColumnIndex];
-                    if (rowPlayer.DropRound == _currentTournament.CurrentRound)
+                    if (rowPlayer?.DropRound == _currentTournament.CurrentRound)
                     {
                         dropCell.Value = dropCell.TrueValue;
                     }
-                    else if (rowPlayer.DropRound != Utility.DROPROUND_ACTIVE)
+                    else if ((rowPlayer?.DropRound ?? Utility.DROPROUND_ACTIVE) != Utility.DROPROUND_ACTIVE)
                     {
                         dropCell.Value = dropCell.IndeterminateValue;
                     }
@@ -1122,6 +1122,13 @@ namespace DBZTS
 
             e.HasMorePages = _pagesToPrint.Count > 0;
 
+            titleFont.Dispose();
+            headerFont.Dispose();
+            regularFont.Dispose();
+            boldFont.Dispose();
+            pen.Dispose();
+            b.Dispose();
+
         }
 
         private void printDocPairings_PrintPage(object sender, PrintPageEventArgs e)
@@ -1244,6 +1251,13 @@ namespace DBZTS
             }
 
             e.HasMorePages = _pagesToPrint.Count > 0;
+
+            titleFont.Dispose();
+            headerFont.Dispose();
+            regularFont.Dispose();
+            boldFont.Dispose();
+            pen.Dispose();
+            b.Dispose();
 
         }
 
@@ -1533,6 +1547,14 @@ namespace DBZTS
             }
 
             e.HasMorePages = _pagesToPrint.Count > 0;
+
+            titleFont.Dispose();
+            headerFont.Dispose();
+            regularFont.Dispose();
+            boldFont.Dispose();
+            pen.Dispose();
+            b.Dispose();
+            sf.Dispose();
 
         }
 
@@ -2013,7 +2035,7 @@ namespace DBZTS
 
             if (cbPlayerInfo_ShowEnrolledOnly.Checked)
             {
-                foreach (Player p in _currentTournament.Players)
+                foreach (Player p in _currentTournament.Players.FindAll(pl => overrideList == null || overrideList.Contains(pl)))
                 {
                     clbPlayerList.Items.Add(p, playerMap[p.ID]);
                 }
