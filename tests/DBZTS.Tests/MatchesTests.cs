@@ -111,9 +111,8 @@ namespace DBZTS.Tests
                 List<string> said = new List<string>();
 
                 // a click on the box: the grid toggles it and raises CellContentClick
-                void ClickDropBox(DialogResult answer, int row = 0, int column = -1)
+                void ClickDropBox(DialogResult answer, int row, int column)
                 {
-                    column = (column < 0) ? dropColumn : column;
                     grid.ClearSelection();
                     grid.Rows[row].Selected = true;
                     grid.CurrentCell = grid.Rows[row].Cells[column];
@@ -122,15 +121,15 @@ namespace DBZTS.Tests
                     Application.DoEvents();
                 }
 
-                ClickDropBox(DialogResult.No);
+                ClickDropBox(DialogResult.No, 0, dropColumn);
                 Assert.Contains($"drop player {player.LastFirst}?", said.Last());
                 Assert.Equal(Utility.DROPROUND_ACTIVE, player.DropRound);
 
-                ClickDropBox(DialogResult.Yes);
+                ClickDropBox(DialogResult.Yes, 0, dropColumn);
                 Assert.Equal(1, player.DropRound);
                 Assert.Equal(CheckState.Indeterminate, Ui.Get<CheckedListBox>(form, "clbPlayerList").GetItemCheckState(Ui.Get<CheckedListBox>(form, "clbPlayerList").Items.IndexOf(player)));
 
-                ClickDropBox(DialogResult.Yes);
+                ClickDropBox(DialogResult.Yes, 0, dropColumn);
                 Assert.Contains($"undrop player {player.LastFirst}?", said.Last());
                 Assert.Equal(Utility.DROPROUND_ACTIVE, player.DropRound);
 
