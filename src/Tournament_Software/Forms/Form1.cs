@@ -2191,12 +2191,12 @@ namespace DBZTS
         {
             _SetTitle();
 
-            bool toCurrent1 = (_currentTournament != null);
-            bool playerEligible1 = toCurrent1 && _currentTournament.Players.Count(p => p.DropRound == Utility.DROPROUND_ACTIVE) > 0;
-            bool playerEligible2 = toCurrent1 && _currentTournament.Players.Count(p => p.DropRound == Utility.DROPROUND_ACTIVE) > 1;
-            bool playerEligible3 = playerEligible1 && _currentTournament.CurrentRound > 0;
-            bool playerEligible4 = playerEligible3 && _currentTournament.OutstandingsMatches(1) == 0;
-            bool playerEligible5 = playerEligible3 && _currentTournament.OutstandingsMatches(-1) == 0;
+            bool tournamentOpen = (_currentTournament != null);
+            bool hasActivePlayer = tournamentOpen && _currentTournament.Players.Count(p => p.DropRound == Utility.DROPROUND_ACTIVE) > 0;
+            bool hasTwoActivePlayers = tournamentOpen && _currentTournament.Players.Count(p => p.DropRound == Utility.DROPROUND_ACTIVE) > 1;
+            bool hasRounds = hasActivePlayer && _currentTournament.CurrentRound > 0;
+            bool firstRoundComplete = hasRounds && _currentTournament.OutstandingsMatches(1) == 0;
+            bool allMatchesComplete = hasRounds && _currentTournament.OutstandingsMatches(-1) == 0;
 
             if ( lbPlayerList.Visible)
             {
@@ -2208,29 +2208,29 @@ namespace DBZTS
                 btnUpdatePlayer.Enabled = (clbPlayerList.SelectedItem != null);
             }
 
-            saveTournamentToolStripMenuItem.Enabled = toCurrent1;
-            closeTournamentToolStripMenuItem.Enabled = toCurrent1;
+            saveTournamentToolStripMenuItem.Enabled = tournamentOpen;
+            closeTournamentToolStripMenuItem.Enabled = tournamentOpen;
 
             playersToolStripMenuItem.Enabled = true;
-            matchesToolStripMenuItem.Enabled = playerEligible3;
-            standingsToolStripMenuItem.Enabled = playerEligible4;
+            matchesToolStripMenuItem.Enabled = hasRounds;
+            standingsToolStripMenuItem.Enabled = firstRoundComplete;
 
-            changeTournamentNameOrDateToolStripMenuItem.Enabled = toCurrent1;
-            pairNextRoundToolStripMenuItem.Enabled = (playerEligible5 && playerEligible2) || (playerEligible2 && _currentTournament.CurrentRound == 0);
-            editMatchesToolStripMenuItem.Enabled = playerEligible3;
-            makeTopCutToolStripMenuItem.Enabled = playerEligible5 && _currentTournament.TopCutRound == 0 && playerEligible2;
-            deleteRoundToolStripMenuItem.Enabled = playerEligible3;
+            changeTournamentNameOrDateToolStripMenuItem.Enabled = tournamentOpen;
+            pairNextRoundToolStripMenuItem.Enabled = (allMatchesComplete && hasTwoActivePlayers) || (hasTwoActivePlayers && _currentTournament.CurrentRound == 0);
+            editMatchesToolStripMenuItem.Enabled = hasRounds;
+            makeTopCutToolStripMenuItem.Enabled = allMatchesComplete && _currentTournament.TopCutRound == 0 && hasTwoActivePlayers;
+            deleteRoundToolStripMenuItem.Enabled = hasRounds;
 
-            printPairingsToolStripMenuItem.Enabled = playerEligible3;
-            printStandingsToolStripMenuItem.Enabled = playerEligible4;
-            printResultSlipsToolStripMenuItem.Enabled = playerEligible3;
-            printInProgressMatchesToolStripMenuItem.Enabled = playerEligible3;
-            printSeatingToolStripMenuItem.Enabled = playerEligible1;
+            printPairingsToolStripMenuItem.Enabled = hasRounds;
+            printStandingsToolStripMenuItem.Enabled = firstRoundComplete;
+            printResultSlipsToolStripMenuItem.Enabled = hasRounds;
+            printInProgressMatchesToolStripMenuItem.Enabled = hasRounds;
+            printSeatingToolStripMenuItem.Enabled = hasActivePlayer;
 
-            rdoMatches_Complete.Enabled = playerEligible3;
-            rdoMatches_InProgress.Enabled = playerEligible3;
-            rdoMatches_All.Enabled = playerEligible3;
-            cbPlayerInfo_ShowEnrolledOnly.Enabled = toCurrent1;
+            rdoMatches_Complete.Enabled = hasRounds;
+            rdoMatches_InProgress.Enabled = hasRounds;
+            rdoMatches_All.Enabled = hasRounds;
+            cbPlayerInfo_ShowEnrolledOnly.Enabled = tournamentOpen;
 
         }
 
