@@ -160,8 +160,8 @@ namespace DBZTS
                         newPairing = new Pairing();
                         newPairing.Round = i;
                         newPairing.Player_1 = p.ID;
-                        newPairing.Player_2 = Guid.Empty;
-                        newPairing.Winner = Guid.Empty;
+                        newPairing.Player_2 = Utility.NO_OPPONENT_ID;
+                        newPairing.Winner = Utility.NO_OPPONENT_ID;
                         newPairing.Table = Utility.GetNextEmptyTable(GetMatches(t, i));
                         t.Matches.Add(newPairing);
                     }

@@ -1500,7 +1500,7 @@ namespace DBZTS
                 RectangleF notesBoxRect = new RectangleF(right + regularFont.Height, flippersTop + leftOverSpace, maxWidth - regularFont.Height, flippersBottom - flippersTop - regularFont.Height);
 
                 Player p = _currentTournament.GetPlayer(slip.Player_1);
-                string playerName = "(No Opponent)";
+                string playerName = Utility.NO_OPPONENT;
                 if ( p != null)
                 {
                     playerName = p.LastFirst;
@@ -1515,7 +1515,7 @@ namespace DBZTS
                 e.Graphics.DrawString("Drop?", regularFont, b, playerBoxRect, sf);
 
                 p = _currentTournament.GetPlayer(slip.Player_2);
-                playerName = "(No Opponent)";
+                playerName = Utility.NO_OPPONENT;
                 if (p != null)
                 {
                     playerName = p.LastFirst;
