@@ -383,10 +383,10 @@ namespace DBZTS
                 Player pl = (Player)clbPlayerList.SelectedItem;
                 if (_currentTournament != null)
                 {
-                    Player pIndex = _currentTournament.GetPlayer(pl.ID);
-                    if (pIndex != null)
+                    Player enrolledPlayer = _currentTournament.GetPlayer(pl.ID);
+                    if (enrolledPlayer != null)
                     {
-                        MessageBox.Show($"Player {pIndex.LastFirst} is currently enrolled in the tournament and cannot be deleted.");
+                        MessageBox.Show($"Player {enrolledPlayer.LastFirst} is currently enrolled in the tournament and cannot be deleted.");
                         return;
                     }
                 }
@@ -1402,7 +1402,7 @@ namespace DBZTS
             string text = $"Result Slip for {_currentTournament.Name}";
             SizeF firstLine = new SizeF(outerPageArea.Width, titleFont.Height);
             string secondLine = $"Round {_roundToPrint}";
-            SizeF slightLine = new SizeF(outerPageArea.Width, y);
+            SizeF labelSize = new SizeF(outerPageArea.Width, y);
 
             e.Graphics.DrawLine(pen, outerPageArea.Left, outerPageArea.Top, outerPageArea.Right, outerPageArea.Top);
 
@@ -1497,7 +1497,7 @@ namespace DBZTS
 
 
                 RectangleF playerBoxRect = new RectangleF(outerPageArea.Left + leftOverSpace, flippersTop + leftOverSpace, maxWidth - regularFont.Height, flippersBottom - flippersTop - regularFont.Height);
-                RectangleF notesBoxRect = new RectangleF(right + regularFont.Height, flippersTop + leftOverSpace, maxWidth - regularFont.Height, flippersBottom - flippersTop - regularFont.Height);
+                RectangleF opponentBoxRect = new RectangleF(right + regularFont.Height, flippersTop + leftOverSpace, maxWidth - regularFont.Height, flippersBottom - flippersTop - regularFont.Height);
 
                 Player p = _currentTournament.GetPlayer(slip.Player_1);
                 string playerName = Utility.NO_OPPONENT;
@@ -1522,28 +1522,28 @@ namespace DBZTS
                 }
 
                 sf.LineAlignment = StringAlignment.Near;
-                e.Graphics.DrawString(playerName, regularFont, b, notesBoxRect, sf);
+                e.Graphics.DrawString(playerName, regularFont, b, opponentBoxRect, sf);
                 sf.LineAlignment = StringAlignment.Center;
-                e.Graphics.DrawString("Sign:", regularFont, b, notesBoxRect, sf);
+                e.Graphics.DrawString("Sign:", regularFont, b, opponentBoxRect, sf);
                 sf.LineAlignment = StringAlignment.Far;
-                e.Graphics.DrawString("Drop?", regularFont, b, notesBoxRect, sf);
+                e.Graphics.DrawString("Drop?", regularFont, b, opponentBoxRect, sf);
                 
 
-                slightLine = new SizeF(playerBoxRect.Width, y);
-                slightLine = e.Graphics.MeasureString("Sign:", regularFont, slightLine);
+                labelSize = new SizeF(playerBoxRect.Width, y);
+                labelSize = e.Graphics.MeasureString("Sign:", regularFont, labelSize);
                 y1 = playerBoxRect.Top + (playerBoxRect.Height/2) + leftOverSpace;
-                e.Graphics.DrawLine(pen, playerBoxRect.Left + slightLine.Width, y1, playerBoxRect.Right - leftOverSpace, y1);
-                e.Graphics.DrawLine(pen, notesBoxRect.Left + slightLine.Width, y1, notesBoxRect.Right - leftOverSpace, y1);
+                e.Graphics.DrawLine(pen, playerBoxRect.Left + labelSize.Width, y1, playerBoxRect.Right - leftOverSpace, y1);
+                e.Graphics.DrawLine(pen, opponentBoxRect.Left + labelSize.Width, y1, opponentBoxRect.Right - leftOverSpace, y1);
 
                 sf.LineAlignment = StringAlignment.Near;
                 sf.Alignment = StringAlignment.Center;
-                slightLine = new SizeF(playerBoxRect.Width, y);
-                slightLine = e.Graphics.MeasureString("Drop? ", regularFont, slightLine);
+                labelSize = new SizeF(playerBoxRect.Width, y);
+                labelSize = e.Graphics.MeasureString("Drop? ", regularFont, labelSize);
                 y1 = playerBoxRect.Bottom - y;
-                e.Graphics.DrawRectangle(pen, playerBoxRect.Left + slightLine.Width + leftOverSpace, y1, y, y);
+                e.Graphics.DrawRectangle(pen, playerBoxRect.Left + labelSize.Width + leftOverSpace, y1, y, y);
 
-                notesBoxRect = new RectangleF(notesBoxRect.Left + slightLine.Width + leftOverSpace, y1, y, y);
-                e.Graphics.DrawRectangle(pen, notesBoxRect.X, notesBoxRect.Y, notesBoxRect.Width, notesBoxRect.Height);
+                opponentBoxRect = new RectangleF(opponentBoxRect.Left + labelSize.Width + leftOverSpace, y1, y, y);
+                e.Graphics.DrawRectangle(pen, opponentBoxRect.X, opponentBoxRect.Y, opponentBoxRect.Width, opponentBoxRect.Height);
             }
 
             e.HasMorePages = _pagesToPrint.Count > 0;
