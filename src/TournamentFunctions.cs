@@ -185,9 +185,7 @@ namespace DBZTS
         /// <returns>A list of standings, in standing order.</returns>
         public static List<Standing> CalculateStandings(Tournament t, int round = -1, bool activeOnly = false)
         {
-            bool all = !activeOnly;
-            int current = t.CurrentRound;
-            int targetRound = (round == -1) ? current : round;
+            int targetRound = (round == -1) ? t.CurrentRound : round;
             Dictionary<Guid, Standing> entries = new Dictionary<Guid, Standing>();
             t.Players.Sort();
             foreach (Player p in t.Players)
@@ -275,7 +273,7 @@ namespace DBZTS
 
             List<Standing> results = entries.Values.ToList<Standing>();
             results.Sort();
-            if (!all)
+            if (activeOnly)
             {
                 List<Standing> filtered = new List<Standing>();
                 Player p;
@@ -329,7 +327,7 @@ namespace DBZTS
                 if (round >= tourn.CurrentRound)
                 {
                     tourn.Players.ForEach(player =>
-                        player.DropRound = (player.DropRound >= round) ? player.DropRound = Utility.DROPROUND_ACTIVE : player.DropRound);
+                        player.DropRound = (player.DropRound >= round) ? Utility.DROPROUND_ACTIVE : player.DropRound);
                 }
 
                 if (tourn.TopCutRound > round)
@@ -532,10 +530,7 @@ namespace DBZTS
             if (t.SingleElimination && t.CurrentRound == 0)
             {
                 // Special case: Make a top cut of all players if the tournament is single-elimination.
-                int top = t.Players.Count;
-                TournamentFunctions.MakeTopCut(
-                    t,
-                    top);
+                TournamentFunctions.MakeTopCut(t, t.Players.Count);
 
                 return;
             }

@@ -169,8 +169,7 @@ namespace DBZTS
             {
                 if (_currentTournament.CurrentRound < 1)
                 {
-                    List<Player> enrolled = _currentTournament.Players;
-                    enrolled.RemoveAll(droppees => droppees.ID == localP.ID);
+                    _currentTournament.Players.RemoveAll(droppees => droppees.ID == localP.ID);
                     _CheckUncheckPlayer(localP.ID, CheckState.Unchecked);
                     result = Tournament.DropResult.NotEnrolled;
                 }
@@ -816,8 +815,7 @@ namespace DBZTS
 
             foreach (string piece in searchPieces)
             {
-                int number = 0;
-                if (int.TryParse(piece, out number))
+                if (int.TryParse(piece, out _))
                 {
                     // numbers filter on the table number
                     foreach (int table in tableList.Keys.ToArray())
@@ -2140,9 +2138,7 @@ namespace DBZTS
 
             DialogResult result = MessageBox.Show($"Drop {p.LastFirst}?", "Drop", MessageBoxButtons.YesNo);
 
-            Tournament.DropResult dropResult = _DropUndrop(p.ID, (result == DialogResult.Yes));
-
-            return dropResult;
+            return _DropUndrop(p.ID, (result == DialogResult.Yes));
         }
 
         private Tournament.DropResult UI_AskEnrollPlayer(Player localP)
