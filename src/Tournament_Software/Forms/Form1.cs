@@ -707,13 +707,13 @@ namespace DBZTS
                 foreach (DataGridViewRow row in dgMatches.SelectedRows)
                 {
                     PairingDataGridItem rowItem = (PairingDataGridItem)row.DataBoundItem;
-                    Player rowPlayer = _currentTournament.GetPlayer(firstPlayer ? rowItem.PairingObject.Player_1 : rowItem.PairingObject.Player_2);
+                    int dropRound = _currentTournament.GetPlayer(firstPlayer ? rowItem.PairingObject.Player_1 : rowItem.PairingObject.Player_2)?.DropRound ?? Utility.DROPROUND_ACTIVE;
                     DataGridViewCheckBoxCell dropCell = (DataGridViewCheckBoxCell)row.Cells[e.ColumnIndex];
-                    if (rowPlayer?.DropRound == _currentTournament.CurrentRound)
+                    if (dropRound == _currentTournament.CurrentRound)
                     {
                         dropCell.Value = dropCell.TrueValue;
                     }
-                    else if ((rowPlayer?.DropRound ?? Utility.DROPROUND_ACTIVE) != Utility.DROPROUND_ACTIVE)
+                    else if (dropRound != Utility.DROPROUND_ACTIVE)
                     {
                         dropCell.Value = dropCell.IndeterminateValue;
                     }
